@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Npgsql;
 using Test_Controller;
 using Xunit;
 
@@ -27,6 +28,31 @@ namespace Test_Controller.Tests
 
             Assert.Contains("Parameters are not valid.", strOutput);
             Assert.Equal(8, ClsGlobalEntity.intRetCode);
+        }
+
+        [Fact]
+        public void SubscriberCountIsLogged()
+        {
+            // Three subscribers in the database that stubs/postgres.sh starts
+            using (NpgsqlConnection oConnection = new NpgsqlConnection("Host=localhost;Database=teldeno;Username=teldeno;Password=teldeno"))
+            {
+                oConnection.Open();
+                new NpgsqlCommand("DELETE FROM dbo.subscriber; INSERT INTO dbo.subscriber VALUES (1), (2), (3)", oConnection).ExecuteNonQuery();
+            }
+
+            string strOutput = RunProgram("localhost", "teldeno", "teldeno", "teldeno");
+
+            Assert.Contains("Subscriber Count is 3", strOutput);
+            Assert.Equal(0, ClsGlobalEntity.intRetCode);
+        }
+
+        [Fact]
+        public void DatabaseErrorIsLoggedWithoutCount()
+        {
+            string strOutput = RunProgram("localhost", "teldeno", "teldeno", "wrong");
+
+            Assert.Contains("password authentication failed", strOutput);
+            Assert.DoesNotContain("Subscriber Count", strOutput);
         }
         #endregion Tests
     }
