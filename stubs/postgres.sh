@@ -7,8 +7,12 @@ if ! dpkg -s postgresql >/dev/null 2>&1; then
     apt-get update
     apt-get install -y postgresql
 fi
-read -r strVersion strCluster _ strStatus _ < <(pg_lsclusters -h | head -n 1)
-[ "$strStatus" = online ] || pg_ctlcluster "$strVersion" "$strCluster" start
+read -r strVersion strCluster strPort strStatus _ < <(pg_lsclusters -h | head -n 1)
+if [ "$strStatus" != online ]; then
+    # a server killed without shutting down leaves its socket lock behind
+    rm -f "/var/run/postgresql/.s.PGSQL.$strPort.lock"
+    pg_ctlcluster "$strVersion" "$strCluster" start
+fi
 AsPostgres() { runuser -u postgres -- psql -qtAc "$1"; }
 if [ -z "$(AsPostgres "SELECT 1 FROM pg_roles WHERE rolname = 'teldeno'")" ]; then
     AsPostgres "CREATE ROLE teldeno LOGIN PASSWORD 'teldeno'"
