@@ -9,13 +9,16 @@ namespace Test_Controller.Tests
     public class ProgramTests
     {
         #region Helpers
-        // Runs the program through its entry point and returns what it wrote
-        private static string RunProgram(params string[] args)
+        private int intExitCode;
+
+        // Runs the program through its entry point as a new process would and returns what it wrote
+        private string RunProgram(params string[] args)
         {
             StringWriter oWriter = new StringWriter();
             Console.SetOut(oWriter);
             Console.SetError(oWriter);
-            typeof(ClsGlobalEntity).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            ClsGlobalEntity.sqlHelperObject = null;
+            intExitCode = Convert.ToInt32(typeof(ClsGlobalEntity).Assembly.EntryPoint.Invoke(null, new object[] { args }));
             return oWriter.ToString();
         }
         #endregion Helpers
@@ -27,7 +30,7 @@ namespace Test_Controller.Tests
             string strOutput = RunProgram("localhost", "teldeno", "teldeno");
 
             Assert.Contains("Parameters are not valid.", strOutput);
-            Assert.Equal(8, ClsGlobalEntity.intRetCode);
+            Assert.Equal(8, intExitCode);
         }
 
         [Fact]
@@ -43,7 +46,7 @@ namespace Test_Controller.Tests
             string strOutput = RunProgram("localhost", "teldeno", "teldeno", "teldeno");
 
             Assert.Contains("Subscriber Count is 3", strOutput);
-            Assert.Equal(0, ClsGlobalEntity.intRetCode);
+            Assert.Equal(0, intExitCode);
         }
 
         [Fact]
@@ -53,6 +56,13 @@ namespace Test_Controller.Tests
 
             Assert.Contains("password authentication failed", strOutput);
             Assert.DoesNotContain("Subscriber Count", strOutput);
+            Assert.Equal(8, intExitCode);
+
+            // A server name the helper can't be set up with
+            strOutput = RunProgram("localhost:abc", "teldeno", "teldeno", "teldeno");
+
+            Assert.Contains("Sql Helper object is null", strOutput);
+            Assert.Equal(8, intExitCode);
         }
         #endregion Tests
     }

@@ -61,6 +61,8 @@ namespace Test_Controller
                 else
                 {
                     ClsGlobalEntity.objConsoleLogger.Write("Sql Helper object is null");
+                    // The constructor could not set up the helper: the run fails
+                    throw new Exception("Sql Helper object is null");
                 }
 
                 if (oDSData != null && oDSData.Tables.Count > 0 && oDSData.Tables[0].Rows.Count > 0)
@@ -77,6 +79,7 @@ namespace Test_Controller
             catch (Exception oExp)
             {
                 ClsGlobalEntity.objConsoleLogger.WriteErr(oExp.Message);    
+                throw;
             }
             finally
             {

@@ -5,7 +5,7 @@ namespace Test_Controller
 {
     class Program : ClsGlobalEntity
     {
-        static void Main(string[] args)
+        static int Main(string[] args)
         {
             ClsGlobalEntity.objConsoleLogger = new ConsoleLogger();
             
@@ -14,7 +14,7 @@ namespace Test_Controller
             {
                 Console.WriteLine("Parameters are not valid.");
                 ClsGlobalEntity.intRetCode = 8;
-                return;
+                return ClsGlobalEntity.intRetCode;
             }
 
             ClsGlobalEntity.objConsoleLogger.Write("Parameters Passed - Count: " + Convert.ToString(args.Length));
@@ -30,6 +30,7 @@ namespace Test_Controller
 
             ClsLoad clsLoadObj = new ClsLoad(strDbPassword);
             ClsGlobalEntity.intRetCode = clsLoadObj.ExecuteInterface();
+            return ClsGlobalEntity.intRetCode;
         }
     }
 }
