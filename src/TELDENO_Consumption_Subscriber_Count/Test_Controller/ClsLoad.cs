@@ -51,12 +51,12 @@ namespace Test_Controller
             {
                 if (ClsGlobalEntity.sqlHelperObject != null )
                 {
-                    StringBuilder strNewCusPlan = new StringBuilder();
-                    strNewCusPlan.Append(ClsGlobalEntity.strDbName);
-                    strNewCusPlan.Append(".dbo.");
-                    strNewCusPlan.Append("tpzp_cust_sub_count");
+                    StringBuilder strProcedureName = new StringBuilder();
+                    strProcedureName.Append(ClsGlobalEntity.strDbName);
+                    strProcedureName.Append(".dbo.");
+                    strProcedureName.Append("tpzp_cust_sub_count");
                     ClsGlobalEntity.sqlHelperObject.Open();
-                    oDSData = ClsGlobalEntity.sqlHelperObject.ExecuteProcedure(strNewCusPlan.ToString());
+                    oDSData = ClsGlobalEntity.sqlHelperObject.ExecuteProcedure(strProcedureName.ToString());
                 }
                 else
                 {
